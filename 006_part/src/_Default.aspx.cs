@@ -1,0 +1,39 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+using System.Data.SqlClient;
+using ZENDEDEX.Model;
+public partial class _Default : System.Web.UI.Page
+{
+
+    protected void Page_Load(object sender, EventArgs e)
+    {
+        if (!IsPostBack)
+        {
+            ZENDEDEX.BLL.ShopService bll = new ZENDEDEX.BLL.ShopService();
+            shop_list_Repeater.DataSource = bll.GetList("");
+            shop_list_Repeater.DataBind();
+
+            ZENDEDEX.BLL.ProductService bll2 = new ZENDEDEX.BLL.ProductService();
+            cp_list_Repeater.DataSource = bll2.GetList("");
+            cp_list_Repeater.DataBind();
+
+            ZENDEDEX.BLL.street bll3 = new ZENDEDEX.BLL.street();
+            street_Repeater.DataSource = bll3.GetList("");
+            street_Repeater.DataBind();
+
+            ZENDEDEX.BLL.cp_type bll4 = new ZENDEDEX.BLL.cp_type();
+            cp_type_Repeater.DataSource = bll4.GetList("");
+            cp_type_Repeater.DataBind();
+
+            ZENDEDEX.BLL.shop_type bll5 = new ZENDEDEX.BLL.shop_type();
+            shop_type_Repeater.DataSource = bll5.GetList("");
+            shop_type_Repeater.DataBind();
+        }
+
+    }
+}

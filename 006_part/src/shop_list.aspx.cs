@@ -1,0 +1,26 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+using System.Data.SqlClient;
+using ZENDEDEX.BLL;
+using ZENDEDEX.Model;
+public partial class shop_list : System.Web.UI.Page
+{
+    protected void Page_Load(object sender, EventArgs e)
+    {
+        if (!IsPostBack)
+        {
+            ZENDEDEX.BLL.ShopService bll = new ZENDEDEX.BLL.ShopService();
+            shop_list_Repeater.DataSource = bll.GetList("");
+            shop_list_Repeater.DataBind();
+
+            ZENDEDEX.BLL.street bll2 = new ZENDEDEX.BLL.street();
+            street_Repeater.DataSource = bll2.GetList("");
+            street_Repeater.DataBind();
+        }
+    }
+}

@@ -1,0 +1,57 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+
+public partial class OrderPage : System.Web.UI.Page 
+{
+    public string name = "";
+    protected void Page_Load(object sender, EventArgs e)
+    {
+        if (!IsPostBack)
+        {
+
+            if (Session["username"] == null)
+            {
+                name = Session["tem_username"].ToString();
+                Panel1.Visible = true;
+                Button1.Visible = true;
+            }
+            else
+            {
+                name = Session["username"].ToString();
+                Panel2.Visible = true;
+                Label1.Text = name;
+                Button2.Visible = true;
+            }
+            Session["prlce"] = "22";
+        }
+    }
+    private void bt1()
+    {
+        hand.add_order_form(Convert.ToInt32(Session["prlce"]), txtUsername.Value.Trim(), TextBox_p_name.Text.Trim(), TextBox_address.Text.Trim(), TextBox_tel.Text.Trim(), TextBox_contents.Text.Trim());
+        ROY.Model.users bb = new ROY.Model.users();
+        ROY.BLL.users b = new ROY.BLL.users();
+        bb.user_name = txtUsername.Value.Trim();
+        bb.user_password = txtPassword.Value.Trim();
+        b.Add(bb);
+        hand.update_car();
+
+    }
+
+    private void bt2()
+    {
+        hand.add_order_form(Convert.ToInt32(Session["prlce"]), Session["username"].ToString(), TextBox_p_name.Text.Trim(), TextBox_address.Text.Trim(), TextBox_tel.Text.Trim(), TextBox_contents.Text.Trim());
+    }
+    protected void Button1_Click(object sender, EventArgs e)
+    {
+        bt1();
+    }
+    protected void Button2_Click(object sender, EventArgs e)
+    {
+        bt2();
+    }
+}
