@@ -134,6 +134,6 @@ public partial class Install_step2 : System.Web.UI.Page
             //删除整个文件夹
             Directory.Delete(Server.MapPath("~/Install/"), true);
         }
-        Response.Redirect("~/Articls.aspx");
+        Response.Redirect("~/Articls/default.aspx");
     }
 }

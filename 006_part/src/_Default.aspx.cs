@@ -6,7 +6,7 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using System.Data.SqlClient;
-using ZENDEDEX.Model;
+using ROY.Model;
 public partial class _Default : System.Web.UI.Page
 {
 
@@ -14,23 +14,23 @@ public partial class _Default : System.Web.UI.Page
     {
         if (!IsPostBack)
         {
-            ZENDEDEX.BLL.ShopService bll = new ZENDEDEX.BLL.ShopService();
+            ROY.BLL.shop bll = new ROY.BLL.shop();
             shop_list_Repeater.DataSource = bll.GetList("");
             shop_list_Repeater.DataBind();
 
-            ZENDEDEX.BLL.ProductService bll2 = new ZENDEDEX.BLL.ProductService();
+            ROY.BLL.cp bll2 = new ROY.BLL.cp();
             cp_list_Repeater.DataSource = bll2.GetList("");
             cp_list_Repeater.DataBind();
 
-            ZENDEDEX.BLL.street bll3 = new ZENDEDEX.BLL.street();
+            ROY.BLL.street bll3 = new ROY.BLL.street();
             street_Repeater.DataSource = bll3.GetList("");
             street_Repeater.DataBind();
 
-            ZENDEDEX.BLL.cp_type bll4 = new ZENDEDEX.BLL.cp_type();
+            ROY.BLL.cp_type bll4 = new ROY.BLL.cp_type();
             cp_type_Repeater.DataSource = bll4.GetList("");
             cp_type_Repeater.DataBind();
 
-            ZENDEDEX.BLL.shop_type bll5 = new ZENDEDEX.BLL.shop_type();
+            ROY.BLL.shop_type bll5 = new ROY.BLL.shop_type();
             shop_type_Repeater.DataSource = bll5.GetList("");
             shop_type_Repeater.DataBind();
         }

@@ -6,8 +6,8 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using System.Data.SqlClient;
-using ZENDEDEX.BLL;
-using ZENDEDEX.Model;
+using ROY.BLL;
+using ROY.Model;
 public partial class ProductPage : System.Web.UI.Page
 {
     public int id;
@@ -15,8 +15,8 @@ public partial class ProductPage : System.Web.UI.Page
     {
         if (!IsPostBack && Request["id"] != null)
         {
-            ZENDEDEX.BLL.ProductService bll = new ZENDEDEX.BLL.ProductService();
-            ZENDEDEX.Model.Product Model = bll.GetModel(Convert.ToInt32(Request.Params["id"]));
+            ROY.BLL.cp bll = new ROY.BLL.cp();
+            ROY.Model.cp Model = bll.GetModel(Convert.ToInt32(Request.Params["id"]));
             this.Page.Title = Model.cp_name + "-南阳网店";
             Label1.Text = Model.cp_name;
             Label2.Text = Model.cp_price;

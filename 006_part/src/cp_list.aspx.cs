@@ -6,19 +6,19 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using System.Data.SqlClient;
-using ZENDEDEX.BLL;
-using ZENDEDEX.Model;
+using ROY.BLL;
+using ROY.Model;
 public partial class cp_list : System.Web.UI.Page
 {
     protected void Page_Load(object sender, EventArgs e)
     {
         if (!IsPostBack)
         {
-            ZENDEDEX.BLL.ProductService bll = new ZENDEDEX.BLL.ProductService();
+            ROY.BLL.cp bll = new ROY.BLL.cp();
             cp_list_Repeater.DataSource = bll.GetList("");
             cp_list_Repeater.DataBind();
 
-            ZENDEDEX.BLL.cp_type bll2 = new ZENDEDEX.BLL.cp_type();
+            ROY.BLL.cp_type bll2 = new ROY.BLL.cp_type();
             cp_type_Repeater.DataSource = bll2.GetList("");
             cp_type_Repeater.DataBind();
         }

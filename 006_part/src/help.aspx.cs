@@ -6,8 +6,8 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using System.Data.SqlClient;
-using ZENDEDEX.BLL;
-using ZENDEDEX.Model;
+using ROY.BLL;
+using ROY.Model;
 public partial class help : System.Web.UI.Page
 {
 
@@ -16,8 +16,8 @@ public partial class help : System.Web.UI.Page
     {
         if (!IsPostBack && Request["id"] != null)
         {
-            ZENDEDEX.BLL.help bll = new ZENDEDEX.BLL.help();
-            ZENDEDEX.Model.help model = bll.GetModel(Convert.ToInt32(Request.Params["id"]));
+            ROY.BLL.help bll = new ROY.BLL.help();
+            ROY.Model.help model = bll.GetModel(Convert.ToInt32(Request.Params["id"]));
             Label1.Text = model.help_tiele;
             Label2.Text = model.help_content;
         }

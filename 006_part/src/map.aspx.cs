@@ -6,7 +6,7 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using System.Data.SqlClient;
-using ZENDEDEX.Model;
+using ROY.Model;
 public partial class map : System.Web.UI.Page
 {
     protected void Page_Load(object sender, EventArgs e)

@@ -6,8 +6,8 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using System.Data.SqlClient;
-using ZENDEDEX.BLL;
-using ZENDEDEX.Model;
+using ROY.BLL;
+using ROY.Model;
 public partial class ShopPage : System.Web.UI.Page
 {
     /// <summary>
@@ -18,8 +18,8 @@ public partial class ShopPage : System.Web.UI.Page
     {
         if (!IsPostBack && Request["id"] != null)
         {
-            ZENDEDEX.BLL.ShopService bll = new ZENDEDEX.BLL.ShopService();
-            ZENDEDEX.Model.Shop model = bll.GetModel(Convert.ToInt32(Request.Params["id"]));
+            ROY.BLL.shop bll = new ROY.BLL.shop();
+            ROY.Model.shop model = bll.GetModel(Convert.ToInt32(Request.Params["id"]));
             shop_id = model.shop_id;
 
             this.Page.Title = model.shop_name + "-南阳网店";

@@ -47,6 +47,6 @@ public partial class admin_cmd : System.Web.UI.Page
     }
     protected void Button5_Click(object sender, EventArgs e)
     {
-         hand.CreateHtml("~/shop/Default.aspx", "../index.htm");
+         hand.CreateHtml("~/shop/Default.aspx", "../index.html");
     }
 }

@@ -13,7 +13,7 @@ using System.IO;
 
 using CalmeLor.UI;
 
-public partial class _Default : ISP_administrator_page
+public partial class FileManager_Default : ISP_administrator_page
 {
     protected void Page_Load(object sender, EventArgs e)
     {

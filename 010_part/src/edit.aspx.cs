@@ -85,7 +85,7 @@ public partial class FileManager_edit : ISP_administrator_page
         {
             basePath = basePath + root;
         }
-        basePath = Path.GetFullPath(basePath).TrimEnd('\\', '/') + "\\";
+        basePath = Path.GetFullPath(basePath).TrimEnd('\\', '/') + Path.DirectorySeparatorChar;
         return file.StartsWith(basePath, StringComparison.OrdinalIgnoreCase);
     }
 }

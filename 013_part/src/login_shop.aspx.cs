@@ -25,7 +25,7 @@ public partial class login_shop : System.Web.UI.Page
         {
             Session["shop_user"] = txtUsername.Value.Trim();
             Session["shop_id"] = hand.get_shop_id(txtUsername.Value.Trim());
-            MessageBox.ShowAndRedirect(this, "登陆成功！", "shop/_.aspx");
+            MessageBox.ShowAndRedirect(this, "登陆成功！", "user/ImgUpload.aspx");
         }
 
         else
