@@ -1,7 +1,7 @@
 using System;
 using System.Web;
 // SKELETON: to be written
-public class hand
+public partial class hand
 {
     /// <summary>
     /// 新访客:给一个临时的购物车用户名
@@ -18,6 +18,4 @@ public class hand
     public static void add_car(string user_name, int id, string p_name, int price) { throw new NotImplementedException(); }
     public static int get_prlce_cont(string user_name) { throw new NotImplementedException(); }
     public static void add_order_form(int prlce, string user_name, string p_name, string address, string tel, string contents) { throw new NotImplementedException(); }
-    public static void sql_cmd(string sql) { throw new NotImplementedException(); }
-    public static void CreateHtml(string url, string file) { throw new NotImplementedException(); }
 }
