@@ -61,6 +61,8 @@ INSERT INTO CalmeLor_template (name, class_name, file_name) VALUES ('首页模�
 INSERT INTO CalmeLor_template (name, class_name, file_name) VALUES ('列表模板', 'list', 'list.html');
 INSERT INTO CalmeLor_template (name, class_name, file_name) VALUES ('内容模板', 'show', 'show.html');
 INSERT INTO CalmeLor_template (name, class_name, file_name) VALUES ('专题模板', 'Dissertation', 'Dissertation.html');
+INSERT INTO CalmeLor_CustomTag (TAG, TAG_name, TAG_content) VALUES ('{head}', '页头', '<div class="head"><a href="default.aspx">首页</a> | <a href="list.aspx">文章列表</a> | <a href="Dissertation.aspx">专题</a></div>');
+INSERT INTO CalmeLor_CustomTag (TAG, TAG_name, TAG_content) VALUES ('{foot}', '页脚', '<div class="foot">Copyright</div>');
 GO
 CREATE TABLE street (
     id int IDENTITY(1,1) PRIMARY KEY,
