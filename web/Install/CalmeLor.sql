@@ -115,6 +115,10 @@ CREATE TABLE help (
     help_content nvarchar(max) NULL
 );
 GO
+INSERT INTO help (help_tiele, help_content) VALUES ('新手上路', '先在会员注册页注册,登录后即可购物。');
+INSERT INTO help (help_tiele, help_content) VALUES ('购物流程', '在产品页点购买放入购物车,在购物车填写收货信息后下单。');
+INSERT INTO help (help_tiele, help_content) VALUES ('联系我们', '请在店铺页查看各店铺的电话与地址。');
+GO
 CREATE TABLE car (
     id int IDENTITY(1,1) PRIMARY KEY,
     user_name nvarchar(50) NULL,
