@@ -23,7 +23,7 @@ trap 'kill $(jobs -p) 2>/dev/null; wait' EXIT INT TERM
 
 dotnet stubs/SqlServer/bin/Release/net10.0/SqlServer.dll --port "$SQL_PORT" --user "$SQL_USER" \
   --password "$SQL_PASSWORD" --data "$RUN/data" > "$RUN/sqlserver.log" 2>&1 &
-for _ in $(seq 100); do grep -q listening "$RUN/sqlserver.log" && break; sleep 0.2; done
+for _ in $(seq 100); do grep -qs listening "$RUN/sqlserver.log" && break; sleep 0.2; done
 
 fastcgi-mono-server4 /applications=/:"$RUN/site" /socket=tcp:127.0.0.1:"$FCGI_PORT" > "$RUN/fastcgi.log" 2>&1 &
 
