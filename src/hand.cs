@@ -91,7 +91,7 @@ public partial class hand
     public static void add_order_form(int prlce, string user_name, string p_name, string address, string tel, string contents)
     {
         SqlHelper.ExecuteNonQuery(SqlHelper.Conn, CommandType.Text,
-            "insert into order_form(prlce,user_name,p_name,address,tel,contents,time) values (@prlce,@user_name,@p_name,@address,@tel,@contents,getdate())",
+            "insert into order_form(prlce,user_name,p_name,address,tel,contents) values (@prlce,@user_name,@p_name,@address,@tel,@contents)",
             new SqlParameter("@prlce", prlce), new SqlParameter("@user_name", user_name), new SqlParameter("@p_name", p_name),
             new SqlParameter("@address", address), new SqlParameter("@tel", tel), new SqlParameter("@contents", contents));
     }
