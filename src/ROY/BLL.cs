@@ -40,13 +40,12 @@ namespace ROY.BLL
         /// </summary>
         public T GetModel(int id)
         {
-            DataSet ds = SqlHelper.ExecuteDataSet(SqlHelper.Conn, "select * from " + Name + " where " + Key + "=@id",
+            DataRow row = SqlHelper.ExecuteRow(SqlHelper.Conn, "select * from " + Name + " where " + Key + "=@id",
                 new SqlParameter("@id", id));
-            if (ds.Tables[0].Rows.Count == 0)
+            if (row == null)
             {
                 return default(T);
             }
-            DataRow row = ds.Tables[0].Rows[0];
             T model = new T();
             foreach (PropertyInfo p in typeof(T).GetProperties())
             {

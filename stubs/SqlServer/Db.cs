@@ -71,12 +71,8 @@ sealed class Db
             {
                 null => raw.sqlite3_bind_null(st, i),
                 long l => raw.sqlite3_bind_int64(st, i, l),
-                bool b => raw.sqlite3_bind_int64(st, i, b ? 1 : 0),
-                double d => raw.sqlite3_bind_double(st, i, d),
-                decimal m => raw.sqlite3_bind_double(st, i, (double)m),
                 DateTime t => raw.sqlite3_bind_text(st, i, t.ToString("yyyy-MM-dd HH:mm:ss.fff", CultureInfo.InvariantCulture)),
-                byte[] a => raw.sqlite3_bind_blob(st, i, a),
-                _ => raw.sqlite3_bind_text(st, i, Convert.ToString(v, CultureInfo.InvariantCulture)),
+                _ => raw.sqlite3_bind_text(st, i, (string)v),
             };
             if (rc != raw.SQLITE_OK) throw new SqlError(raw.sqlite3_errmsg(h).utf8_to_string());
         }
@@ -92,7 +88,6 @@ sealed class Db
                     raw.SQLITE_NULL => null,
                     raw.SQLITE_INTEGER => raw.sqlite3_column_int64(st, i),
                     raw.SQLITE_FLOAT => raw.sqlite3_column_double(st, i),
-                    raw.SQLITE_BLOB => Encoding.UTF8.GetString(raw.sqlite3_column_blob(st, i)),
                     _ => raw.sqlite3_column_text(st, i).utf8_to_string(),
                 };
             rows.Add(row);
@@ -116,7 +111,7 @@ sealed class Db
             o.Done(0x11, 0xC3, raw.sqlite3_changes(h));
     }
 
-    enum Kind { Int, Bit, Float, Date, Text }
+    enum Kind { Int, Date, Text }
 
     sealed record Column(string Name, Kind Kind, bool Wide)
     {
@@ -126,18 +121,16 @@ sealed class Db
         public static Column Of(string name, string? decl, IEnumerable<object?> values)
         {
             string d = (decl ?? "").ToUpperInvariant();
-            Kind? k = d.Contains("INT") ? Kind.Int : d.Contains("DATE") ? Kind.Date : d.Contains("BIT") ? Kind.Bit
-                : Regex.IsMatch(d, "FLOAT|REAL|DOUB|MONEY|DEC|NUMERIC") ? Kind.Float : d == "" ? null : Kind.Text;
+            Kind? k = d.Contains("INT") ? Kind.Int : d.Contains("DATE") ? Kind.Date : d == "" ? null : Kind.Text;
             var vals = values.Where(v => v != null).ToList();
             bool fits = k switch
             {
-                Kind.Int or Kind.Bit => vals.All(v => v is long),
-                Kind.Float => vals.All(v => v is long or double),
+                Kind.Int => vals.All(v => v is long),
                 Kind.Date => vals.All(v => v is long or double || v is string s && ParseDate(s) != null),
                 _ => true,
             };
             if (k == null || !fits)
-                k = vals.All(v => v is long) ? Kind.Int : vals.All(v => v is long or double) ? Kind.Float : Kind.Text;
+                k = vals.All(v => v is long) ? Kind.Int : Kind.Text;
             bool wide = k == Kind.Int ? d.Contains("BIGINT") || vals.Any(v => (long)v! is > int.MaxValue or < int.MinValue)
                 : k == Kind.Text && (d.Contains("MAX") || d.Contains("TEXT") || vals.Any(v => Convert.ToString(v, CultureInfo.InvariantCulture)!.Length > 4000));
             return new Column(name, k.Value, wide);
@@ -152,8 +145,6 @@ sealed class Db
             switch (Kind)
             {
                 case Kind.Int: o.B(0x26); o.B(Wide ? 8 : 4); break;
-                case Kind.Bit: o.B(0x68); o.B(1); break;
-                case Kind.Float: o.B(0x6D); o.B(8); break;
                 case Kind.Date: o.B(0x6F); o.B(8); break;
                 default: o.B(0xE7); o.U16(Wide ? 0xFFFF : 8000); o.Bytes(TdsOut.Collation); break;
             }
@@ -172,8 +163,6 @@ sealed class Db
             switch (Kind)
             {
                 case Kind.Int: o.B(Wide ? 8 : 4); if (Wide) o.I64((long)v); else o.I32((int)(long)v); break;
-                case Kind.Bit: o.B(1); o.B((long)v != 0 ? 1 : 0); break;
-                case Kind.Float: o.B(8); o.I64(BitConverter.DoubleToInt64Bits(Convert.ToDouble(v))); break;
                 case Kind.Date:
                     // numbers count days from 1900-01-01, as a cast to datetime does in SQL Server
                     var t = v is string s ? ParseDate(s)!.Value : Epoch1900.AddDays(Convert.ToDouble(v));
@@ -199,7 +188,7 @@ sealed class Db
         { "UNION", "ALL", "EXCEPT", "INTERSECT", "AS", "ON", "OF", "AFTER", "BEFORE", "FOR", "(" };
 
     /// Splits a batch at ';' and where a statement keyword starts a line (or, but for SELECT, follows ')') outside parentheses,
-    /// quotes and comments, since T-SQL does not need semicolons. A line holding only GO also separates.
+    /// quotes and comments, since T-SQL does not need semicolons.
     static List<string> Split(string sql)
     {
         var list = new List<string>();
@@ -237,11 +226,6 @@ sealed class Db
                 bool select = word.Equals("SELECT", StringComparison.OrdinalIgnoreCase);
                 bool continues = NoSplitAfter.Contains(prev) || select && (!lineStart || first == "WITH" || first == "INSERT" && !sawValues);
                 if (depth == 0 && (lineStart || prev == ")") && Starters.Contains(word) && !continues) Flush();
-                if (lineStart && word.Equals("GO", StringComparison.OrdinalIgnoreCase) && (j >= sql.Length || sql.IndexOf('\n', j) is var nl
-                        && sql[j..(nl < 0 ? sql.Length : nl)].Trim() == ""))
-                {
-                    Flush(); i = j; continue;
-                }
                 if (depth == 0 && word.Equals("VALUES", StringComparison.OrdinalIgnoreCase)) sawValues = true;
                 prev = word;
             }

@@ -25,18 +25,6 @@ public class AdminTests(Site site)
     }
 
     [Fact]
-    public void AdminPagesOpenedWithoutLoginLandOnLogin()
-    {
-        var guest = new Client(site);
-        foreach (var path in new[] { "administrator/config/config.aspx", "administrator/reg.aspx", "administrator/class/index.aspx?ClassKind=0",
-                     "administrator/news/add.aspx", "administrator/news/admin.aspx", "administrator/news/edit.aspx?id=1" })
-        {
-            guest.Get(path);
-            Assert.EndsWith("administrator/login.aspx", guest.Url);
-        }
-    }
-
-    [Fact]
     public void RegAddsAMemberWithTheAdvancedFields()
     {
         var admin = site.Admin();

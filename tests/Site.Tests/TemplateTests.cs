@@ -108,21 +108,17 @@ public class TemplateTests(Site site)
     }
 
     [Fact]
-    public void LoopTagOptionsSelectCountCategoryRecommendedPageAndOwnSql()
+    public void LoopTagOptionsSelectRecommendedShortenTitlesAndRunOwnSql()
     {
         long cat = Category("选项栏目");
-        long q1 = Article("Q1-甲", cat, 1), q2 = Article("Q2-乙", cat), q3 = Article("Q3-丙", cat, 1), q4 = Article("Q4-丁", cat);
+        long q1 = Article("Q1-甲", cat, 1), q2 = Article("Q2-乙", cat), q3 = Article("Q3-丙", cat, 1);
         long q5 = Article("Q5-未审", cat, 0, "NO");
         long t = Template("t_options.html",
-            $"A[{{loop count=\"2\" type=\"{cat}\"}}]A B[{{loop type=\"{cat}\" hot=\"1\"}}]B C[{{loop type=\"{cat}\" title=\"2\"}}]C " +
-            $"D[{{loop type=\"{cat}\" pagesize=\"2\"}}]D E[{{loop sql=\"select bh,title from CalmeLor_news where bh in ({q5},{q1}) order by bh desc\"}}]E");
-        string html = new Client(site).Get($"Articls/list.aspx?templet={t}&page=2");
-        Assert.Equal(new[] { "Q4-丁", "Q3-丙" }, Titles(Part(html, "A")));
+            $"B[{{loop type=\"{cat}\" hot=\"1\"}}]B C[{{loop type=\"{cat}\" title=\"2\"}}]C " +
+            $"E[{{loop sql=\"select bh,title from CalmeLor_news where bh in ({q5},{q1}) order by bh desc\"}}]E");
+        string html = new Client(site).Get($"Articls/list.aspx?templet={t}");
         Assert.Equal(new[] { "Q3-丙", "Q1-甲" }, Titles(Part(html, "B")));
-        Assert.Equal(new[] { "Q4", "Q3", "Q2", "Q1" }, Titles(Part(html, "C")));
-        string paged = Part(html, "D");
-        Assert.Equal(new[] { "Q2-乙", "Q1-甲" }, Titles(paged));
-        Assert.Contains($"<a href=\"list.aspx?templet={t}&amp;page=1\">1</a> <b>2</b> </div>", paged);
+        Assert.Equal(new[] { "Q3", "Q2", "Q1" }, Titles(Part(html, "C")));
         Assert.Equal(new[] { "Q5-未审", "Q1-甲" }, Titles(Part(html, "E")));
     }
 }

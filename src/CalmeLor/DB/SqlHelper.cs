@@ -42,15 +42,20 @@ namespace CalmeLor.DB
             return cmd;
         }
 
-        public static int ExecuteNonQuery(string connectionString, CommandType cmdType, string cmdText, params SqlParameter[] cmdParms)
+        private static object Execute(string connectionString, CommandType cmdType, string cmdText, SqlParameter[] cmdParms, Func<SqlCommand, object> run)
         {
             using (SqlConnection conn = new SqlConnection(connectionString))
             using (SqlCommand cmd = PrepareCommand(conn, cmdType, cmdText, cmdParms))
             {
-                int val = cmd.ExecuteNonQuery();
+                object val = run(cmd);
                 cmd.Parameters.Clear();
                 return val;
             }
+        }
+
+        public static int ExecuteNonQuery(string connectionString, CommandType cmdType, string cmdText, params SqlParameter[] cmdParms)
+        {
+            return (int)Execute(connectionString, cmdType, cmdText, cmdParms, cmd => cmd.ExecuteNonQuery());
         }
 
         /// <summary>
@@ -75,26 +80,21 @@ namespace CalmeLor.DB
 
         public static object ExecuteScalar(string connectionString, CommandType cmdType, string cmdText, params SqlParameter[] cmdParms)
         {
-            using (SqlConnection conn = new SqlConnection(connectionString))
-            using (SqlCommand cmd = PrepareCommand(conn, cmdType, cmdText, cmdParms))
-            {
-                object val = cmd.ExecuteScalar();
-                cmd.Parameters.Clear();
-                return val;
-            }
+            return Execute(connectionString, cmdType, cmdText, cmdParms, cmd => cmd.ExecuteScalar());
         }
 
         public static DataSet ExecuteDataSet(string connectionString, string cmdText, params SqlParameter[] cmdParms)
         {
-            using (SqlConnection conn = new SqlConnection(connectionString))
-            using (SqlCommand cmd = PrepareCommand(conn, CommandType.Text, cmdText, cmdParms))
-            using (SqlDataAdapter da = new SqlDataAdapter(cmd))
-            {
-                DataSet ds = new DataSet();
-                da.Fill(ds);
-                cmd.Parameters.Clear();
-                return ds;
-            }
+            DataSet ds = new DataSet();
+            Execute(connectionString, CommandType.Text, cmdText, cmdParms, cmd => new SqlDataAdapter(cmd).Fill(ds));
+            return ds;
+        }
+
+        /// <summary>第一行,没有记录时返回 null</summary>
+        public static DataRow ExecuteRow(string connectionString, string cmdText, params SqlParameter[] cmdParms)
+        {
+            DataRowCollection rows = ExecuteDataSet(connectionString, cmdText, cmdParms).Tables[0].Rows;
+            return rows.Count == 0 ? null : rows[0];
         }
     }
 }

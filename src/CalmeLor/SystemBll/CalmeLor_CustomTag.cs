@@ -34,13 +34,12 @@ namespace CalmeLor.SystemBll
         /// <summary>没有该标签时返回 null</summary>
         public CalmeLor.SystemModel.CalmeLor_CustomTag GetModel(int id)
         {
-            DataSet ds = SqlHelper.ExecuteDataSet(SqlHelper.Conn,
+            DataRow row = SqlHelper.ExecuteRow(SqlHelper.Conn,
                 "select id,TAG,TAG_name,TAG_content from CalmeLor_CustomTag where id=@id", new SqlParameter("@id", id));
-            if (ds.Tables[0].Rows.Count == 0)
+            if (row == null)
             {
                 return null;
             }
-            DataRow row = ds.Tables[0].Rows[0];
             CalmeLor.SystemModel.CalmeLor_CustomTag model = new CalmeLor.SystemModel.CalmeLor_CustomTag();
             model.id = Convert.ToInt32(row["id"]);
             model.TAG = row["TAG"].ToString();

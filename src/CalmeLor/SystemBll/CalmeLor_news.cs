@@ -69,12 +69,11 @@ namespace CalmeLor.SystemBll
         /// </summary>
         public CalmeLor.SystemModel.CalmeLor_news GetModel(int bh)
         {
-            DataSet ds = SqlHelper.ExecuteDataSet(SqlHelper.Conn, "select * from CalmeLor_news where bh=@bh", new SqlParameter("@bh", bh));
-            if (ds.Tables[0].Rows.Count == 0)
+            DataRow row = SqlHelper.ExecuteRow(SqlHelper.Conn, "select * from CalmeLor_news where bh=@bh", new SqlParameter("@bh", bh));
+            if (row == null)
             {
                 return null;
             }
-            DataRow row = ds.Tables[0].Rows[0];
             CalmeLor.SystemModel.CalmeLor_news model = new CalmeLor.SystemModel.CalmeLor_news();
             model.bh = Convert.ToInt32(row["bh"]);
             model.pic = row["pic"] as string;
