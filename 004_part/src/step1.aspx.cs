@@ -65,6 +65,10 @@ public partial class Install_step1 : System.Web.UI.Page
                 config.modifyElement("ConStringEncrypt", "true");
                 str = DESEncrypt.Encrypt(str, "CalmeLor");
             }
+            else
+            {
+                config.modifyElement("ConStringEncrypt", "false");
+            }
 
             config.connectionStrings_modifyElement("ConnectionString", str);
             flag = true;

@@ -57,7 +57,6 @@ public partial class Install_step2 : System.Web.UI.Page
 
             if (SystemCms.SendMail("name", "content", "url")) {
                 Label5.Text = s1 + "ok" + s2 + "发送邮件成功！<br />";
-                file = file + 10;
             }
             else {
                 Label5.Text = s1 + "error" + s2 + "发送邮件失败！<br />"; 

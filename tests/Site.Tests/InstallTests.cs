@@ -1,3 +1,5 @@
+using System.Net;
+using System.Net.Sockets;
 using Xunit;
 
 namespace Site.Tests;
@@ -31,5 +33,52 @@ public class InstallTests(Site site)
         {
             Assert.Contains("配置成功", site.Install(client, client.Get("Install/step1.aspx"), Site.SqlPassword));
         }
+    }
+
+    /// <summary>Answers one SMTP session on localhost:25 with success codes; returns what the client sent.</summary>
+    static async Task<string> MailServer(TcpListener listener)
+    {
+        using var conn = await listener.AcceptTcpClientAsync();
+        using var reader = new StreamReader(conn.GetStream());
+        using var writer = new StreamWriter(conn.GetStream()) { AutoFlush = true, NewLine = "\r\n" };
+        var got = new System.Text.StringBuilder();
+        await writer.WriteLineAsync("220 localhost");
+        for (string line; (line = await reader.ReadLineAsync()) != null;)
+        {
+            got.AppendLine(line);
+            string verb = line.Split(' ')[0].ToUpperInvariant();
+            if (verb == "DATA")
+            {
+                await writer.WriteLineAsync("354 go on");
+                while ((line = await reader.ReadLineAsync()) is not (null or ".")) got.AppendLine(line);
+            }
+            await writer.WriteLineAsync(verb switch { "DATA" => "250 queued", "QUIT" => "221 bye", _ => "250 ok" });
+            if (verb == "QUIT") break;
+        }
+        return got.ToString();
+    }
+
+    [Fact]
+    public void InstallWithTheTestMailSentSucceedsAndAPlainRerunOfStep1AfterAnEncryptedOneKeepsTheSiteWorking()
+    {
+        var client = new Client(site);
+        var listener = new TcpListener(IPAddress.Loopback, 25);
+        listener.Start();
+        try
+        {
+            var mail = MailServer(listener);
+            Assert.Contains("配置成功", site.Install(client, client.Get("Install/step1.aspx"), Site.SqlPassword, "mailed", encrypt: true));
+            Assert.Contains("ConStringEncrypt\" value=\"true\"", File.ReadAllText(Path.Combine(site.RunDir, "site", "web.config")));
+            string step2 = client.Get("Install/step2.aspx");
+            Assert.Contains("发送邮件成功", step2);
+            Assert.Contains("安装成功", step2);
+            Assert.Contains("RCPT TO:<webmaster@localhost>", mail.Result);
+        }
+        finally
+        {
+            listener.Stop();
+            Assert.Contains("配置成功", site.Install(client, client.Get("Install/step1.aspx"), Site.SqlPassword));
+        }
+        Assert.Contains("<div class=\"head\">", client.Get("Articls/default.aspx"));
     }
 }

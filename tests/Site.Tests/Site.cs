@@ -47,12 +47,12 @@ public sealed class Site : IDisposable
         Step2Reply = client.Get("Install/step2.aspx");
     }
 
-    /// <summary>Posts install step 1 with the stand-in's address and the given database password.</summary>
-    public string Install(Client client, string step1Page, string sqlPassword) =>
+    /// <summary>Posts install step 1 with the stand-in's address, the given database password and catalog, and the encryption box.</summary>
+    public string Install(Client client, string step1Page, string sqlPassword, string catalog = Catalog, bool encrypt = false) =>
         client.Post("Install/step1.aspx", step1Page, new()
         {
-            ["TextBox1"] = "测试站点", ["TextBox3"] = AdminPassword, ["TextBox6"] = SqlServer, ["TextBox7"] = Catalog,
-            ["TextBox8"] = SqlUser, ["TextBox9"] = sqlPassword, ["Button1"] = "下一步",
+            ["TextBox1"] = "测试站点", ["TextBox3"] = AdminPassword, ["TextBox6"] = SqlServer, ["TextBox7"] = catalog,
+            ["TextBox8"] = SqlUser, ["TextBox9"] = sqlPassword, ["CheckBox1"] = encrypt ? "on" : null, ["Button1"] = "下一步",
         });
 
     /// <summary>A query on the stand-in's database file, read directly.</summary>
