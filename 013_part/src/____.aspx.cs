@@ -27,7 +27,7 @@ public partial class OrderPage : System.Web.UI.Page
                 Label1.Text = name;
                 Button2.Visible = true;
             }
-            Session["prlce"] = "22";
+            Session["prlce"] = hand.get_prlce_cont(name);
         }
     }
     private void bt1()
@@ -37,8 +37,11 @@ public partial class OrderPage : System.Web.UI.Page
         ROY.BLL.users b = new ROY.BLL.users();
         bb.user_name = txtUsername.Value.Trim();
         bb.user_password = txtPassword.Value.Trim();
-        b.Add(bb);
-        hand.update_car();
+        if (b.Add(bb) != 1)
+        {
+            Session["username"] = txtUsername.Value.Trim();
+            hand.update_car();
+        }
 
     }
 

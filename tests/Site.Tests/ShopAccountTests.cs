@@ -96,19 +96,24 @@ public class ShopAccountTests(Site site)
     }
 
     [Fact]
-    public void OrderPageStoresGuestAndMemberOrders()
+    public void OrderPageShowsAndStoresTheCartTotalAndAGuestOrderLogsTheNewMemberInWithTheCart()
     {
+        long a = Product(Unique("李"), 9), b = Product(Unique("杏"), 5);
         string user = Unique("ord");
         var guest = new Client(site);
+        guest.Get("shop/show_car.aspx?id=" + a);
+        guest.Get("shop/show_car.aspx?id=" + b);
+        string page = guest.Get("shop/____.aspx");
+        Assert.Contains("金额:14 元", page);
         var fields = Order("欧"); fields["txtUsername"] = user; fields["txtPassword"] = fields["txtPassword2"] = "o"; fields["Button1"] = "注册并下单";
-        guest.Post("shop/____.aspx", guest.Get("shop/____.aspx"), fields);
-        Assert.Equal(new object[] { 22L, "欧" }, Rows($"select prlce,p_name from order_form where user_name='{user}'").Single());
+        guest.Post("shop/____.aspx", page, fields);
+        Assert.Equal(2, Rows($"select * from car where user_name='{user}' and cp_id in ({a},{b})").Count);
 
-        var member = new Client(site);
-        Login(member, user, "o");
+        page = guest.Get("shop/____.aspx");
+        Assert.Contains("会员:<span id=\"Label1\">" + user, page);
         fields = Order("欧2"); fields["Button2"] = "下单";
-        member.Post("shop/____.aspx", member.Get("shop/____.aspx"), fields);
-        Assert.Equal(2, Rows($"select * from order_form where user_name='{user}'").Count);
+        guest.Post("shop/____.aspx", page, fields);
+        Assert.Equal(new[] { new object[] { 14L, "欧" }, new object[] { 14L, "欧2" } }, Rows($"select prlce,p_name from order_form where user_name='{user}' order by id"));
     }
 
     [Fact]

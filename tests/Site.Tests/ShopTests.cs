@@ -40,8 +40,8 @@ public class ShopTests(Site site)
     {
         site.Query("insert into shop (user_name, user_password, shop_name, shop_address, shop_content, shop_tel, street_id, street_no, shop_mark) values ('owner丙', 'pw', '丙记小店', '新华路丙', '老字号丙', '0377-1234', 1, 18, 5)");
         long shop = Id("select shop_id from shop where shop_name='丙记小店'");
-        site.Query($"insert into cp (cp_name, cp_type_id, cp_url, cp_content, shop_name, cp_price, cp_data) values ('丙牌茶叶', 1, 'tea.jpg', '好茶丙', '{shop}', '88', '2024-01-02')");
-        site.Query("insert into cp (cp_name, cp_type_id, cp_url, cp_content, shop_name, cp_price, cp_data) values ('别家商品丙', 1, 'x.jpg', '', '99999', '1', '')");
+        site.Query($"insert into cp (cp_name, cp_type_id, cp_url, cp_content, shop_name, cp_price) values ('丙牌茶叶', 1, 'tea.jpg', '好茶丙', '{shop}', '88')");
+        site.Query("insert into cp (cp_name, cp_type_id, cp_url, cp_content, shop_name, cp_price) values ('别家商品丙', 1, 'x.jpg', '', '99999', '1')");
         long cp = Id("select id from cp where cp_name='丙牌茶叶'");
         var c = new Client(site);
         string cpLink = $"cp.aspx?id={cp}\">丙牌茶叶", shopLink = $"shop.aspx?id={shop}\">丙记小店", products = $"ShopProductsPage.aspx?shop_id={shop}";
@@ -55,6 +55,7 @@ public class ShopTests(Site site)
         Assert.Contains("丙牌茶叶-南阳网店", product);
         Assert.Contains("好茶丙", product);
         Assert.Contains(">88<", product);
+        Assert.Contains("上架日期:<span id=\"Label4\">" + DateTime.Now.ToString("yyyy-MM-dd"), product);
         Assert.Contains("src=\"ImgUpload/S_tea.jpg\"", product);
         Assert.Contains("href=\"ImgUpload/W_tea.jpg\"", product);
         Assert.Contains($"show_car.aspx?id={cp}\"", product);

@@ -55,11 +55,12 @@ public sealed class Site : IDisposable
             ["TextBox8"] = SqlUser, ["TextBox9"] = sqlPassword, ["CheckBox1"] = encrypt ? "on" : null, ["Button1"] = "下一步",
         });
 
-    /// <summary>A query on the stand-in's database file, read directly.</summary>
+    /// <summary>A query on the stand-in's database file, run directly.</summary>
     public List<object[]> Query(string sql)
     {
         using var conn = new SqliteConnection("Data Source=" + Path.Combine(RunDir, "data", Catalog + ".db"));
         conn.Open();
+        conn.CreateFunction("getdate", () => DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff")); // the tables' defaults call it
         using var cmd = conn.CreateCommand();
         cmd.CommandText = sql;
         using var reader = cmd.ExecuteReader();

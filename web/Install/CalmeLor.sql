@@ -100,7 +100,7 @@ CREATE TABLE cp (
     cp_content nvarchar(max) NULL,
     shop_name nvarchar(50) NULL,
     cp_price nvarchar(50) NULL,
-    cp_data nvarchar(50) NULL
+    cp_data nvarchar(50) NULL DEFAULT (getdate())
 );
 GO
 CREATE TABLE users (
