@@ -30,8 +30,8 @@ public class ClassTests(Site site)
         Assert.Contains("function ChkInput()", page);
         string a = Add(admin, ref page, "类甲"), c = Add(admin, ref page, "类甲子", a);
 
-        Assert.Equal(new object[] { "类甲", a + ",", "0", 1L, DBNull.Value }, Row(a));
-        Assert.Equal(new object[] { "类甲子", a + "," + c + ",", a, 2L, DBNull.Value }, Row(c));
+        Assert.Equal(new object[] { "类甲", a + ",", "0", 1L, 0L }, Row(a));
+        Assert.Equal(new object[] { "类甲子", a + "," + c + ",", a, 2L, 0L }, Row(c));
         Assert.Matches(@"width:40px;[^>]*><img src=images/t.gif[^>]*><img src=images/file.gif[^>]*></span><span[^>]*>类甲子<", page);
         Assert.Matches(@"<span[^>]*font-weight:bold;[^>]*>类甲<", page);
         Assert.Contains($"<option value=\"{c}\">　├ 类甲子</option>", page);
@@ -57,9 +57,9 @@ public class ClassTests(Site site)
 
         page = admin.Post(Index, page, new() { ["txtClassName"] = "移P2", ["DdlMenu"] = q, ["btnEdit"] = "保存修改" });
         Assert.Contains("alert('栏目保存成功！')", page);
-        Assert.Equal(new object[] { "移P2", $"{q},{p},", q, 2L, DBNull.Value }, Row(p));
-        Assert.Equal(new object[] { "移R", $"{q},{p},{r},", p, 3L, DBNull.Value }, Row(r));
-        Assert.Equal(new object[] { "移S", $"{q},{p},{r},{s},", r, 4L, DBNull.Value }, Row(s));
+        Assert.Equal(new object[] { "移P2", $"{q},{p},", q, 2L, 0L }, Row(p));
+        Assert.Equal(new object[] { "移R", $"{q},{p},{r},", p, 3L, 0L }, Row(r));
+        Assert.Equal(new object[] { "移S", $"{q},{p},{r},{s},", r, 4L, 0L }, Row(s));
         Assert.Contains($"<option value=\"{s}\">　　　├ 移S</option>", page);
         Assert.Contains("name=\"btnAdd\"", page);
     }
@@ -71,9 +71,7 @@ public class ClassTests(Site site)
         string page = admin.Get(Index);
         string x = Add(admin, ref page, "序X"), y = Add(admin, ref page, "序Y", x);
 
-        var orders = Regex.Matches(page, @"name=""(rptMenuList\$ctl\d+\$txtOrder)""").ToDictionary(m => m.Groups[1].Value, m => "1");
-        orders[$"rptMenuList${Ctl(page, x)}$txtOrder"] = "3";
-        page = admin.Post(Index, page, new(orders) { ["BtnSave"] = "保存排序" });
+        page = admin.Post(Index, page, new() { [$"rptMenuList${Ctl(page, x)}$txtOrder"] = "3", ["BtnSave"] = "保存排序" });
         Assert.Contains("alert('所有设定的栏目顺序都已保存成功！')", page);
         Assert.Equal(3L, Row(x)[4]);
 

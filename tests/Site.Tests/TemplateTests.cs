@@ -29,7 +29,7 @@ public class TemplateTests(Site site)
         return Last("CalmeLor_template", "bh");
     }
 
-    static List<string> Titles(string html) => Regex.Matches(html, @"<a href=""show\.aspx[^""]*"">([^<]*)</a>").Select(m => m.Groups[1].Value).ToList();
+    static List<string> Titles(string html) => Regex.Matches(html, @"<a href=""/Articls/show\.aspx[^""]*"">([^<]*)</a>").Select(m => m.Groups[1].Value).ToList();
     static string Part(string html, string mark) => Regex.Match(html, mark + @"\[(.*?)\]" + mark, RegexOptions.Singleline).Groups[1].Value;
 
     [Fact]
@@ -67,7 +67,9 @@ public class TemplateTests(Site site)
         page = admin.Post("administrator/tag/tag_new.aspx", page, new(), "LinkButton_star");
         string preview = Regex.Match(page, @"<span id=""Label_inter_HTML"">(.*?)</span>", RegexOptions.Singleline).Groups[1].Value;
         Assert.Equal(new[] { "生成二", "生成一" }, Titles(preview));
-        Assert.Contains($"show.aspx?id={b2}&amp;templet={show}", preview);
+        string link = WebUtility.HtmlDecode(Regex.Match(preview, @"href=""/([^""]*)""").Groups[1].Value); // from the site's root
+        Assert.Equal($"Articls/show.aspx?id={b2}&templet={show}", link);
+        Assert.Contains("<h1>生成二</h1>", admin.Get(link));
     }
 
     [Fact]

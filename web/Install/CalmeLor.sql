@@ -5,7 +5,7 @@ CREATE TABLE CalmeLor_Class (
     ClassList nvarchar(1000) NULL,
     ClassPre nvarchar(50) NULL,
     ClassTj int NULL,
-    ClassOrder int NULL,
+    ClassOrder int NULL DEFAULT 0,
     ClassKind int NULL
 );
 GO

@@ -1,4 +1,5 @@
 using System.Data;
+using System.Data.SqlClient;
 using CalmeLor.DB;
 
 namespace CalmeLor.SystemBll
@@ -8,15 +9,15 @@ namespace CalmeLor.SystemBll
     /// </summary>
     public class CalmeLor_template
     {
-        /// <summary>strWhere 为空时返回全部模板,按编号排序</summary>
-        public DataSet GetList(string strWhere)
+        /// <summary>strWhere 为空时返回全部模板,按编号排序;parameters 为 strWhere 中的参数</summary>
+        public DataSet GetList(string strWhere, params SqlParameter[] parameters)
         {
             string sql = "select bh,name,class_name,file_name from CalmeLor_template";
             if (strWhere != null && strWhere.Trim() != "")
             {
                 sql += " where " + strWhere;
             }
-            return SqlHelper.ExecuteDataSet(SqlHelper.Conn, sql + " order by bh");
+            return SqlHelper.ExecuteDataSet(SqlHelper.Conn, sql + " order by bh", parameters);
         }
     }
 }

@@ -84,6 +84,7 @@ namespace CalmeLor.templet
             }
 
             string templet = a.ContainsKey("templet") ? "&amp;templet=" + HttpUtility.UrlEncode(a["templet"]) : "";
+            string show = VirtualPathUtility.ToAbsolute("~/Articls/show.aspx");
             StringBuilder html = new StringBuilder("<ul class=\"loop\">");
             foreach (DataRow row in rows.Rows)
             {
@@ -92,7 +93,7 @@ namespace CalmeLor.templet
                 {
                     title = title.Substring(0, titleNum);
                 }
-                html.Append("<li><a href=\"show.aspx?id=" + row["bh"] + templet + "\">" + HttpUtility.HtmlEncode(title) + "</a></li>");
+                html.Append("<li><a href=\"" + show + "?id=" + row["bh"] + templet + "\">" + HttpUtility.HtmlEncode(title) + "</a></li>");
             }
             html.Append("</ul>");
             if (pageSize > 0)
@@ -146,11 +147,11 @@ namespace CalmeLor.templet
             DataTable list = null;
             if (int.TryParse(templet, out bh))
             {
-                list = templates.GetList("bh=" + bh).Tables[0];
+                list = templates.GetList("bh=@bh", new SqlParameter("@bh", bh)).Tables[0];
             }
             if (list == null || list.Rows.Count == 0)
             {
-                list = templates.GetList("class_name='" + kind.Replace("'", "''") + "'").Tables[0];
+                list = templates.GetList("class_name=@kind", new SqlParameter("@kind", kind)).Tables[0];
             }
             string root = ConfigurationManager.AppSettings["FileManager_root"];
             if (string.IsNullOrEmpty(root) || root == "*")
