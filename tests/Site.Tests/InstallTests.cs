@@ -59,7 +59,7 @@ public class InstallTests(Site site)
     }
 
     [Fact]
-    public void InstallWithTheTestMailSentSucceedsAndAPlainRerunOfStep1AfterAnEncryptedOneKeepsTheSiteWorking()
+    public async Task InstallWithTheTestMailSentSucceedsAndAPlainRerunOfStep1AfterAnEncryptedOneKeepsTheSiteWorking()
     {
         var client = new Client(site);
         var listener = new TcpListener(IPAddress.Loopback, 25);
@@ -72,7 +72,7 @@ public class InstallTests(Site site)
             string step2 = client.Get("Install/step2.aspx");
             Assert.Contains("发送邮件成功", step2);
             Assert.Contains("安装成功", step2);
-            Assert.Contains("RCPT TO:<webmaster@localhost>", mail.Result);
+            Assert.Contains("RCPT TO:<webmaster@localhost>", await mail);
         }
         finally
         {
