@@ -24,11 +24,12 @@ public partial class FileManager_edit : ISP_administrator_page
 
                     try
                     {
-                        TextBox_HTML.Text = SystemCms.Read_File(Server.MapPath(path));
+                        string file = Path.GetFullPath(Server.MapPath(path));
+                        if (InRoot(file)) TextBox_HTML.Text = SystemCms.Read_File(file);
                     }
                     catch
                     {
-                        TextBox_HTML.Text = SystemCms.Read_File(path);
+                        if (InRoot(Path.GetFullPath(path))) TextBox_HTML.Text = SystemCms.Read_File(path);
                     }
                 }
                 else

@@ -129,5 +129,9 @@ public class FileManagerTests(Site site)
         File.WriteAllText(outside, "site page");
         c.Post(edit, c.Get(edit), new() { ["TextBox_HTML"] = "x", ["ImageButton1.x"] = "1", ["ImageButton1.y"] = "1" });
         Assert.Equal("site page", File.ReadAllText(outside));
+        string secret = Path.Combine(site.RunDir, "secret.txt");      // outside the site, by its disk path
+        File.WriteAllText(secret, "not the site's");
+        Assert.DoesNotContain("site page", c.Get(edit));
+        Assert.DoesNotContain("not the site's", c.Get("administrator/FileManager/edit.aspx?page=" + Uri.EscapeDataString(secret)));
     }
 }
