@@ -33,6 +33,11 @@ public partial class Administrator_news_add : ISP_administrator_page
             zhaiyao = this.txtzhaiyao.Text;
         }
 
+        if (this.DdlMenu.SelectedValue == "")
+        {
+            CalmeLor.Common.MessageBox.Show(this, "请选择所属分类！");
+            return;
+        }
         int bigclassname = int.Parse(this.DdlMenu.SelectedValue);
         int smallclass = 0;
         string contents = this.FCKeditor1.Value;
@@ -92,7 +97,7 @@ public partial class Administrator_news_add : ISP_administrator_page
         CalmeLor.SystemBll.CalmeLor_news dal = new CalmeLor.SystemBll.CalmeLor_news();
         dal.Add(model);
 
-        Response.Redirect("../Message.aspx?message=录入新闻--<b>[" + title + "]</b>--成功！&z=yes");
+        Response.Redirect("../Message.aspx?message=录入新闻--<b>[" + Server.UrlEncode(title) + "]</b>--成功！&z=yes");
     }
     private void DdlMenu_bind()
     {

@@ -88,7 +88,7 @@ public partial class Administrator_news_admin : ISP_administrator_page
         CalmeLor.SystemBll.CalmeLor_news bll = new CalmeLor.SystemBll.CalmeLor_news();
         Repeater_admin.DataSource = bll.GetList(18, pageindex);
         Repeater_admin.DataBind();
-        pages = bll.GetCount("") / 18 + 1;
+        pages = (bll.GetCount("") + 17) / 18;
 
     }
      private void DdlMenu_bind()

@@ -19,7 +19,7 @@ public partial class Administrator_news_all : ISP_administrator_page
         {
             try
             {
-                if ((Request["id"] != null) || (Request["id"].Trim() != ""))
+                if ((Request["id"] != null) && (Request["id"].Trim() != ""))
                 {
                     int bh = Convert.ToInt32(Request["id"]);
                      ShowInfo(bh);

@@ -21,7 +21,7 @@ public partial class Administrator_news_edit : ISP_administrator_page
         {
             try
             {
-                if ((Request.Params["id"] != null) || (Request.Params["id"].Trim() != ""))
+                if ((Request.Params["id"] != null) && (Request.Params["id"].Trim() != ""))
                 {
                     string id = Request.Params["id"];
                     DdlMenu_bind();
@@ -152,7 +152,7 @@ public partial class Administrator_news_edit : ISP_administrator_page
         CalmeLor.SystemBll.CalmeLor_news bll = new CalmeLor.SystemBll.CalmeLor_news();
         bll.Update(model);
 
-        Response.Redirect("../Message.aspx?message=编辑新闻--<b>[" + title + "]</b>--成功！&z=yes");
+        Response.Redirect("../Message.aspx?message=编辑新闻--<b>[" + Server.UrlEncode(title) + "]</b>--成功！&z=yes");
 
 
     }

@@ -30,6 +30,9 @@ public class NewsTests(Site site)
         string cat = site.Query("select Id from CalmeLor_Class where ClassId='n1'").Single()[0].ToString();
         var admin = site.Admin();
         string page = admin.Get("administrator/news/add.aspx");
+        var noCategory = new Dictionary<string, string> { ["txttitle"] = "无类", ["ImageButton_add.x"] = "1", ["ImageButton_add.y"] = "1" };
+        Assert.Contains("请选择所属分类", admin.Post("administrator/news/add.aspx", page, noCategory));
+        Assert.Empty(site.Query("select * from CalmeLor_news where title='无类'"));
         string reply = admin.Post("administrator/news/add.aspx", page, new()
         {
             ["txttitle"] = "文章一", ["DdlMenu"] = cat, ["txtpic"] = "a.jpg", ["FCKeditor1"] = "<p>正文</p>", ["txtinfor"] = "来源甲",
@@ -92,7 +95,7 @@ public class NewsTests(Site site)
         var admin = site.Admin();
         string page = admin.Get(Admin);
         Assert.Equal(all.Take(18), Listed(page));
-        Assert.Equal(Enumerable.Range(1, (int)(count / 18 + 1)).Select(i => $"admin.aspx?page={i}"),
+        Assert.Equal(Enumerable.Range(1, (int)((count + 17) / 18)).Select(i => $"admin.aspx?page={i}"),
             Regex.Matches(page, @"href=""(admin\.aspx\?page=\d+)""").Select(m => m.Groups[1].Value));
         Assert.Equal(all.Skip(18).Take(18), Listed(admin.Get(Admin + "?page=2")));
 
