@@ -27,11 +27,20 @@ public partial class user_add_cp : System.Web.UI.Page
 
     protected void btnLogin_ServerClick(object sender, EventArgs e)
     {
+        if (Session["shop_id"] == null)
+        {
+            Response.Redirect("../login_shop.aspx");
+        }
+        // The placeholder's empty value means no category was picked.
+        if (DropDownList_type.SelectedValue == "")
+        {
+            MessageBox.Show(this, "请选择分类！");
+            return;
+        }
         ROY.Model.cp model = new ROY.Model.cp();
         ROY.BLL.cp bll = new ROY.BLL.cp();
 
         model.cp_name = this.cp_name.Value.Trim();
-        // The placeholder's empty value won't convert to an int, so a category must be picked.
         model.cp_type_id = System.Convert.ToInt32(DropDownList_type.SelectedValue.ToString());
         model.cp_url = TextBox_url.Text.Trim();
         model.cp_content = this.cp_content.Value.Trim();
@@ -64,7 +73,7 @@ public partial class user_add_cp : System.Web.UI.Page
                 // path.
                 System.IO.FileInfo file = new System.IO.FileInfo(path_Name);
 
-                string name_new = System.DateTime.Now.ToString("yyyy-MM-dd-hh-mm-ss") + file.Name;//给文件重新命名，以文件入库的时间顺序
+                string name_new = System.DateTime.Now.ToString("yyyy-MM-dd-HH-mm-ss") + file.Name;//给文件重新命名，以文件入库的时间顺序
 
                 string savePath = Server.MapPath("../ImgUpload/" + name_new);
                 string Spath = Server.MapPath("../ImgUpload/S_" + name_new);

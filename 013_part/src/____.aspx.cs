@@ -32,15 +32,19 @@ public partial class OrderPage : System.Web.UI.Page
     }
     private void bt1()
     {
-        hand.add_order_form(Convert.ToInt32(Session["prlce"]), txtUsername.Value.Trim(), TextBox_p_name.Text.Trim(), TextBox_address.Text.Trim(), TextBox_tel.Text.Trim(), TextBox_contents.Text.Trim());
         ROY.Model.users bb = new ROY.Model.users();
         ROY.BLL.users b = new ROY.BLL.users();
         bb.user_name = txtUsername.Value.Trim();
         bb.user_password = txtPassword.Value.Trim();
         if (b.Add(bb) != 1)
         {
+            hand.add_order_form(Convert.ToInt32(Session["prlce"]), txtUsername.Value.Trim(), TextBox_p_name.Text.Trim(), TextBox_address.Text.Trim(), TextBox_tel.Text.Trim(), TextBox_contents.Text.Trim());
             Session["username"] = txtUsername.Value.Trim();
             hand.update_car();
+        }
+        else
+        {
+            CalmeLor.Common.MessageBox.Show(this, "用户名已存在！");
         }
 
     }
@@ -51,6 +55,7 @@ public partial class OrderPage : System.Web.UI.Page
     }
     protected void Button1_Click(object sender, EventArgs e)
     {
+        if (!Page.IsValid) return;
         bt1();
     }
     protected void Button2_Click(object sender, EventArgs e)

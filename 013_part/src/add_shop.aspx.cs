@@ -35,6 +35,7 @@ public partial class add_shop : System.Web.UI.Page
     }
     protected void btnLogin_ServerClick(object sender, EventArgs e)
     {
+        if (!Page.IsValid) return;
         ROY.Model.shop m = new ROY.Model.shop();
         ROY.BLL.shop sys = new ROY.BLL.shop();
         m.user_name = txtUsername.Value.Trim();
@@ -43,6 +44,9 @@ public partial class add_shop : System.Web.UI.Page
         m.shop_address = Text2.Value.Trim();
         m.shop_content=TextBox_content.Text.Trim();
         m.shop_tel = Text4.Value.Trim();
+        m.street_id = Convert.ToInt32(street_DropDownList.SelectedValue);
+        m.street_no = Convert.ToInt32(Text7.Value.Trim());
+        m.shop_mark = Convert.ToInt32(shop_type_DropDownList.SelectedValue);
 
         sys.Add(m);
 

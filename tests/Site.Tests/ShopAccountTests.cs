@@ -68,6 +68,13 @@ public class ShopAccountTests(Site site)
         Assert.Equal(new object[] { 6L, "张三", "路1号" }, Rows($"select prlce,p_name,address from order_form where user_name='{user}'").Single());
         Assert.Single(Rows($"select * from users where user_name='{user}' and user_password='pw1'"));
         Assert.Single(Rows($"select * from car where user_name='{user}' and cp_id={a}"));
+
+        var other = new Client(site);                          // a taken name: no order under it
+        page = other.Get("shop/show_car.aspx?id=" + a);
+        fields["txtPassword"] = fields["txtPassword2"] = "pw2"; fields["TextBox_p_name"] = "李四";
+        Assert.Contains("用户名已存在", other.Post("shop/show_car.aspx", page, fields));
+        Assert.Single(Rows($"select * from order_form where user_name='{user}'"));
+        Assert.Single(Rows($"select * from car where user_name='{user}'"));
     }
 
     [Fact]
@@ -120,12 +127,17 @@ public class ShopAccountTests(Site site)
     public void ShopRegistersLogsInUploadsAPictureAndAddsAProduct()
     {
         string owner = Unique("shop");
+        site.Query("insert into street(street_name) values ('街')");
+        site.Query("insert into shop_type(type_name) values ('杂货')");
+        long street = (long)Rows("select max(id) from street")[0][0], kind = (long)Rows("select max(id) from shop_type")[0][0];
         var client = new Client(site);
         string page = client.Get("shop/add_shop.aspx");
         client.Post("shop/add_shop.aspx", page, new()
         {
             ["txtUsername"] = owner, ["txtPassword"] = "s1", ["txtPassword2"] = "s1", ["Text1"] = "一号店", ["Text7"] = "3", ["btnLogin"] = "注册",
+            ["street_DropDownList"] = street.ToString(), ["shop_type_DropDownList"] = kind.ToString(),
         });
+        Assert.Equal(new object[] { street, 3L, kind }, Rows($"select street_id,street_no,shop_mark from shop where user_name='{owner}'").Single());
         long shopId = (long)Rows($"select shop_id from shop where user_name='{owner}'").Single()[0];
         page = client.Post("shop/login_shop.aspx", client.Get("shop/login_shop.aspx"), new() { ["txtUsername"] = owner, ["txtPassword"] = "s1", ["btnLogin"] = "登录" });
         Assert.Contains("user/ImgUpload.aspx", page);
@@ -146,6 +158,13 @@ public class ShopAccountTests(Site site)
         Assert.Contains("S_" + saved, page);
 
         string product = Unique("香蕉");
+        var form = new Dictionary<string, string> { ["cp_name"] = product, ["cp_price"] = "9", ["DropDownList_type"] = "", ["cp_content"] = "甜" };
+        Assert.Contains("请选择分类", client.Post("shop/user/ImgUpload.aspx", page, form, "btnLogin"));
+        var stranger = new Client(site);
+        form["DropDownList_type"] = type;
+        stranger.Post("shop/user/ImgUpload.aspx", stranger.Get("shop/user/ImgUpload.aspx"), form, "btnLogin");
+        Assert.EndsWith("shop/login_shop.aspx", stranger.Url);
+        Assert.Empty(Rows($"select * from cp where cp_name='{product}'"));
         page = client.Post("shop/user/ImgUpload.aspx", page, new() { ["cp_name"] = product, ["cp_price"] = "9", ["DropDownList_type"] = type, ["cp_content"] = "甜" }, "btnLogin");
         Assert.Contains("产品发布成功", page);
         Assert.Equal(new object[] { shopId.ToString(), saved, "9" }, Rows($"select shop_name,cp_url,cp_price from cp where cp_name='{product}'").Single());
