@@ -43,7 +43,7 @@ namespace CalmeLor.Tree
         /// <returns>DataSet</returns>
         public DataSet GetDataset(CommandType commandType, string sql)
         {
-            return SqlHelper.ExecuteDataSet(SqlHelper.Conn, sql);
+            return SqlHelper.ExecuteDataSet(SqlHelper.Conn, commandType, sql);
         }
 
         /// <summary>
@@ -55,7 +55,7 @@ namespace CalmeLor.Tree
         /// <returns>DataSet</returns>
         public DataSet GetDataset(CommandType commandType, string sql, SqlParameter[] p)
         {
-            return SqlHelper.ExecuteDataSet(SqlHelper.Conn, sql);
+            return SqlHelper.ExecuteDataSet(SqlHelper.Conn, commandType, sql, p);
         }
 
         /// <summary>

@@ -170,7 +170,7 @@ namespace CalmeLor.Tree.DAL
             strSql.Append("Select top 1 ClassPre From CalmeLor_Class");
             strSql.Append(" Where ClassId=@ClassId");
             SqlParameter[] parameters = { new SqlParameter("@ClassId", (object)ClassId ?? "") };
-            return NonQueryScalar(CommandType.Text, strSql.ToString(), parameters).ToString();
+            return Convert.ToString(NonQueryScalar(CommandType.Text, strSql.ToString(), parameters));
         }
 
         /// <summary>

@@ -85,8 +85,13 @@ namespace CalmeLor.DB
 
         public static DataSet ExecuteDataSet(string connectionString, string cmdText, params SqlParameter[] cmdParms)
         {
+            return ExecuteDataSet(connectionString, CommandType.Text, cmdText, cmdParms);
+        }
+
+        public static DataSet ExecuteDataSet(string connectionString, CommandType cmdType, string cmdText, params SqlParameter[] cmdParms)
+        {
             DataSet ds = new DataSet();
-            Execute(connectionString, CommandType.Text, cmdText, cmdParms, cmd => new SqlDataAdapter(cmd).Fill(ds));
+            Execute(connectionString, cmdType, cmdText, cmdParms, cmd => new SqlDataAdapter(cmd).Fill(ds));
             return ds;
         }
 
