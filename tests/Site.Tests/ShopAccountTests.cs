@@ -110,16 +110,16 @@ public class ShopAccountTests(Site site)
         var guest = new Client(site);
         guest.Get("shop/show_car.aspx?id=" + a);
         guest.Get("shop/show_car.aspx?id=" + b);
-        string page = guest.Get("shop/____.aspx");
+        string page = guest.Get("shop/order.aspx");
         Assert.Contains("金额:14 元", page);
         var fields = Order("欧"); fields["txtUsername"] = user; fields["txtPassword"] = fields["txtPassword2"] = "o"; fields["Button1"] = "注册并下单";
-        guest.Post("shop/____.aspx", page, fields);
+        guest.Post("shop/order.aspx", page, fields);
         Assert.Equal(2, Rows($"select * from car where user_name='{user}' and cp_id in ({a},{b})").Count);
 
-        page = guest.Get("shop/____.aspx");
+        page = guest.Get("shop/order.aspx");
         Assert.Contains("会员:<span id=\"Label1\">" + user, page);
         fields = Order("欧2"); fields["Button2"] = "下单";
-        guest.Post("shop/____.aspx", page, fields);
+        guest.Post("shop/order.aspx", page, fields);
         Assert.Equal(new[] { new object[] { 14L, "欧" }, new object[] { 14L, "欧2" } }, Rows($"select prlce,p_name from order_form where user_name='{user}' order by id"));
     }
 
