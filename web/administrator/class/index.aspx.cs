@@ -36,28 +36,28 @@ public class Administrator_class_index : ISP_administrator_page, IRequiresSessio
         this.DdlMenu.Items.Add(new ListItem("添加为根栏目", "0"));
         foreach (DataRow row in tree.Tables[0].Rows)
         {
-            int num = Convert.ToInt32(row["ClassTj"]);
-            string str = row["ClassId"].ToString().Trim();
-            string str2 = row["ClassName"].ToString().Trim();
-            if (num == 1)
+            int depth = Convert.ToInt32(row["ClassTj"]);
+            string classId = row["ClassId"].ToString().Trim();
+            string className = row["ClassName"].ToString().Trim();
+            if (depth == 1)
             {
-                this.DdlMenu.Items.Add(new ListItem(str2, str));
+                this.DdlMenu.Items.Add(new ListItem(className, classId));
             }
             else
             {
-                str2 = "├ " + str2;
+                className = "├ " + className;
                 // The indent is depth minus 1 full-width spaces before the branch mark. For
                 // example, depth 3 gives two spaces and then "├ ".
-                str2 = StringHelper.StringOfChar(num - 1, "　") + str2;
-                this.DdlMenu.Items.Add(new ListItem(str2, str));
+                className = StringHelper.StringOfChar(depth - 1, "　") + className;
+                this.DdlMenu.Items.Add(new ListItem(className, classId));
             }
         }
     }
 
     protected void BtnSave_Click(object sender, EventArgs e)
     {
-        int num = 0;
-        bool flag = true;
+        int failed = 0;
+        bool saved = true;
         // Each row is saved on its own. A conversion error in the order box or an update returning
         // false counts as one failure and does not stop the remaining rows.
         foreach (RepeaterItem item in this.rptMenuList.Items)
@@ -66,18 +66,18 @@ public class Administrator_class_index : ISP_administrator_page, IRequiresSessio
             TextBox box = (TextBox) item.FindControl("txtOrder");
             try
             {
-                flag = new IConClass().UpdateClassOrder(field.Value.Trim(), Convert.ToInt32(box.Text));
+                saved = new IConClass().UpdateClassOrder(field.Value.Trim(), Convert.ToInt32(box.Text));
             }
             catch
             {
-                flag = false;
+                saved = false;
             }
-            if (!flag)
+            if (!saved)
             {
-                num++;
+                failed++;
             }
         }
-        if (num == 0)
+        if (failed == 0)
         {
             // Every alert uses the same key "ajaxjs", so only one alert script is registered per
             // request.
@@ -85,7 +85,7 @@ public class Administrator_class_index : ISP_administrator_page, IRequiresSessio
         }
         else
         {
-            base.Page.ClientScript.RegisterStartupScript(base.Page.GetType(), "ajaxjs", string.Format("alert('栏目顺序部份保存成功,共有{0}条记录保存失败!')", num), true);
+            base.Page.ClientScript.RegisterStartupScript(base.Page.GetType(), "ajaxjs", string.Format("alert('栏目顺序部份保存成功,共有{0}条记录保存失败!')", failed), true);
         }
         // The list is rebound so it shows the order as stored.
         this.BindData();
@@ -94,18 +94,18 @@ public class Administrator_class_index : ISP_administrator_page, IRequiresSessio
     protected void btnAdd_Click(object sender, EventArgs e)
     {
         string ramCode = StringHelper.GetRamCode();
-        string text = this.txtClassName.Text.Trim();
-        string s = "";
-        string str3 = this.DdlMenu.SelectedValue.Trim();
-        int num = 1;
-        if (str3 == "0")
+        string className = this.txtClassName.Text.Trim();
+        string classList = "";
+        string parentId = this.DdlMenu.SelectedValue.Trim();
+        int depth = 1;
+        if (parentId == "0")
         {
-            s = ramCode + ",";
-            num = 1;
+            classList = ramCode + ",";
+            depth = 1;
         }
         else
         {
-            DataSet set = new IConClass().GetClassListByClassId(str3);
+            DataSet set = new IConClass().GetClassListByClassId(parentId);
             // If the parent id is not found, the path stays empty and depth stays 1.
             if (set.Tables[0].Rows.Count > 0)
             {
@@ -113,15 +113,15 @@ public class Administrator_class_index : ISP_administrator_page, IRequiresSessio
                 // The path is the parent's ClassList with the new id and a comma appended. For
                 // example, parent "a,b," and id "c" give "a,b,c,". Depth is the parent's ClassTj
                 // plus one, and a root item has depth 1.
-                s = row["ClassList"].ToString().Trim() + ramCode + ",";
-                num = Convert.ToInt32(row["ClassTj"]) + 1;
+                classList = row["ClassList"].ToString().Trim() + ramCode + ",";
+                depth = Convert.ToInt32(row["ClassTj"]) + 1;
             }
         }
         this.model.ClassId = ramCode;
-        this.model.ClassName = text;
-        this.model.ClassList = s;
-        this.model.ClassPre = str3;
-        this.model.ClassTj = num;
+        this.model.ClassName = className;
+        this.model.ClassList = classList;
+        this.model.ClassPre = parentId;
+        this.model.ClassTj = depth;
         this.model.ClassKind = this.ClassKind;
         new IConClass().ClassAdd(this.model);
         this.txtClassName.Text = "";
@@ -132,33 +132,33 @@ public class Administrator_class_index : ISP_administrator_page, IRequiresSessio
     {
         this.btnEdit.Visible = false;
         this.btnAdd.Visible = true;
-        string s = this.HidClassId.Value.Trim();
-        string text = this.txtClassName.Text.Trim();
-        string str2 = "";
-        string str3 = this.DdlMenu.SelectedValue.Trim();
-        int num = 1;
-        if (str3 == "0")
+        string classId = this.HidClassId.Value.Trim();
+        string className = this.txtClassName.Text.Trim();
+        string classList = "";
+        string parentId = this.DdlMenu.SelectedValue.Trim();
+        int depth = 1;
+        if (parentId == "0")
         {
-            str2 = s + ",";
-            num = 1;
+            classList = classId + ",";
+            depth = 1;
         }
         else
         {
-            DataSet set = new IConClass().GetClassListByClassId(str3);
+            DataSet set = new IConClass().GetClassListByClassId(parentId);
             if (set.Tables[0].Rows.Count > 0)
             {
                 DataRow row = set.Tables[0].Rows[0];
                 // The path is rebuilt from the newly chosen parent, so moving an item changes its
                 // own ClassList and ClassTj here.
-                str2 = row["ClassList"].ToString().Trim() + s + ",";
-                num = Convert.ToInt32(row["ClassTj"]) + 1;
+                classList = row["ClassList"].ToString().Trim() + classId + ",";
+                depth = Convert.ToInt32(row["ClassTj"]) + 1;
             }
         }
-        this.model.ClassId = s;
-        this.model.ClassName = text;
-        this.model.ClassList = str2;
-        this.model.ClassPre = str3;
-        this.model.ClassTj = num;
+        this.model.ClassId = classId;
+        this.model.ClassName = className;
+        this.model.ClassList = classList;
+        this.model.ClassPre = parentId;
+        this.model.ClassTj = depth;
         if (new IConClass().ClassSave(this.model))
         {
             base.Page.ClientScript.RegisterStartupScript(base.Page.GetType(), "ajaxjs", "alert('栏目保存成功！')", true);
@@ -188,18 +188,9 @@ public class Administrator_class_index : ISP_administrator_page, IRequiresSessio
         Label label = (Label) e.Item.FindControl("LabClassNm");
         // The command name is lowercased so matching ignores case. Names other than btnedit and
         // btndelete are ignored.
-        string commandName = e.CommandName.ToLower();
-        if (commandName != null)
+        switch (e.CommandName.ToLower())
         {
-            if (!(commandName == "btnedit"))
-            {
-                if (!(commandName == "btndelete"))
-                {
-                    return;
-                }
-            }
-            else
-            {
+            case "btnedit":
                 this.txtClassName.Text = label.Text.Trim();
                 this.HidClassId.Value = field.Value.Trim();
                 // This preselects the current parent, so saving without changing the dropdown
@@ -208,17 +199,18 @@ public class Administrator_class_index : ISP_administrator_page, IRequiresSessio
                 // The form switches to edit mode. btnEdit_Click switches it back.
                 this.btnAdd.Visible = false;
                 this.btnEdit.Visible = true;
-                return;
-            }
-            if (new IConClass().DelByClassId(field.Value))
-            {
-                base.Page.ClientScript.RegisterStartupScript(base.Page.GetType(), "ajaxjs", "alert('所选栏目删除成功！')", true);
-            }
-            else
-            {
-                base.Page.ClientScript.RegisterStartupScript(base.Page.GetType(), "ajaxjs", "alert('删除操作失败，请与管理员联系！')", true);
-            }
-            this.BindData();
+                break;
+            case "btndelete":
+                if (new IConClass().DelByClassId(field.Value))
+                {
+                    base.Page.ClientScript.RegisterStartupScript(base.Page.GetType(), "ajaxjs", "alert('所选栏目删除成功！')", true);
+                }
+                else
+                {
+                    base.Page.ClientScript.RegisterStartupScript(base.Page.GetType(), "ajaxjs", "alert('删除操作失败，请与管理员联系！')", true);
+                }
+                this.BindData();
+                break;
         }
     }
 
@@ -230,20 +222,20 @@ public class Administrator_class_index : ISP_administrator_page, IRequiresSessio
             Literal literal = (Literal) e.Item.FindControl("LitFirst");
             Label label = (Label) e.Item.FindControl("LabClassNm");
             string format = "<span style=width:{0}px;text-align:right;display:inline-block;>{1}{2}</span>";
-            string str2 = "<img src=images/openfolder.gif align=absmiddle />";
-            string str3 = "<img src=images/file.gif align=absmiddle />";
-            string str4 = "<img src=images/t.gif align=absmiddle />";
+            string openFolder = "<img src=images/openfolder.gif align=absmiddle />";
+            string file = "<img src=images/file.gif align=absmiddle />";
+            string branch = "<img src=images/t.gif align=absmiddle />";
             DataRowView dataItem = (DataRowView) e.Item.DataItem;
-            int num = Convert.ToInt32(dataItem["ClassTj"]);
-            if (num == 1)
+            int depth = Convert.ToInt32(dataItem["ClassTj"]);
+            if (depth == 1)
             {
                 label.Font.Bold = true;
-                literal.Text = str2;
+                literal.Text = openFolder;
             }
             else
             {
                 // The indent is 20 px per level. For example, depth 2 gives a 40 px span.
-                literal.Text = string.Format(format, num * 20, str4, str3);
+                literal.Text = string.Format(format, depth * 20, branch, file);
             }
         }
     }
