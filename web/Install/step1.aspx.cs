@@ -8,6 +8,7 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using CalmeLor.Common;
 using CalmeLor.DB;
+using CalmeLor.Web;
 
 public partial class Install_step1 : System.Web.UI.Page
 {
@@ -49,7 +50,7 @@ public partial class Install_step1 : System.Web.UI.Page
 
         try
         {
-            config.ConfigType = 0;
+            config.ConfigType = ConfigType.web;
             config.modifyElement("web_name", TextBox1.Text.Trim());
             config.modifyElement("password", DESEncrypt.Encrypt(TextBox3.Text.Trim(), "CalmeLor"));
 

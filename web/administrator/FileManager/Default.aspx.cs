@@ -47,13 +47,13 @@ public partial class FileManager_Default : ISP_administrator_page
             LinkButton btn = (LinkButton)e.Row.Cells[1].FindControl("LinkButton1");
             if (btn.Text != "Root" && btn.Text != "Superior")
             {
-                if (Directory.Exists(btn.CommandArgument.ToString()))
+                if (Directory.Exists(btn.CommandArgument))
                 {
                     btn.Text = string.Format("<img src=\"images/file/folder.gif\" style=\"border:none; vertical-align:middle;\" /> {0}", btn.Text);
                 }
                 else
                 {
-                    string strExtension = btn.CommandArgument.ToString().Substring(btn.CommandArgument.LastIndexOf(".") + 1);
+                    string strExtension = btn.CommandArgument.Substring(btn.CommandArgument.LastIndexOf(".") + 1);
                     if (File.Exists(Server.MapPath(string.Format("images/file/{0}.gif", strExtension))))
                     {
                         btn.Text = string.Format("<img src=\"images/file/{0}.gif\" style=\"border:none; vertical-align:middle;\" /> {1}", strExtension, btn.Text);

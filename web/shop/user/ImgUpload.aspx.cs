@@ -41,7 +41,7 @@ public partial class user_add_cp : System.Web.UI.Page
         ROY.BLL.cp bll = new ROY.BLL.cp();
 
         model.cp_name = this.cp_name.Value.Trim();
-        model.cp_type_id = System.Convert.ToInt32(DropDownList_type.SelectedValue.ToString());
+        model.cp_type_id = System.Convert.ToInt32(DropDownList_type.SelectedValue);
         model.cp_url = TextBox_url.Text.Trim();
         model.cp_content = this.cp_content.Value.Trim();
         model.shop_name = Session["shop_id"].ToString();

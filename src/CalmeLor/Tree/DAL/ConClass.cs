@@ -62,10 +62,10 @@ namespace CalmeLor.Tree.DAL
             // Null strings are stored as empty strings, null ClassTj or ClassKind as NULL; Id and
             // ClassOrder are not written here.
             SqlParameter[] parameters = {
-                new SqlParameter("@ClassId", (object)model.ClassId ?? ""),
-                new SqlParameter("@ClassName", (object)model.ClassName ?? ""),
-                new SqlParameter("@ClassList", (object)model.ClassList ?? ""),
-                new SqlParameter("@ClassPre", (object)model.ClassPre ?? ""),
+                new SqlParameter("@ClassId", model.ClassId ?? ""),
+                new SqlParameter("@ClassName", model.ClassName ?? ""),
+                new SqlParameter("@ClassList", model.ClassList ?? ""),
+                new SqlParameter("@ClassPre", model.ClassPre ?? ""),
                 new SqlParameter("@ClassTj", (object)model.ClassTj ?? DBNull.Value),
                 new SqlParameter("@ClassKind", (object)model.ClassKind ?? DBNull.Value)
             };
@@ -87,11 +87,11 @@ namespace CalmeLor.Tree.DAL
             // Parameters are built before the loop below overwrites model, so they still hold this
             // category's own values.
             SqlParameter[] parameters = {
-                new SqlParameter("@ClassName", (object)model.ClassName ?? ""),
-                new SqlParameter("@ClassList", (object)model.ClassList ?? ""),
-                new SqlParameter("@ClassPre", (object)model.ClassPre ?? ""),
+                new SqlParameter("@ClassName", model.ClassName ?? ""),
+                new SqlParameter("@ClassList", model.ClassList ?? ""),
+                new SqlParameter("@ClassPre", model.ClassPre ?? ""),
                 new SqlParameter("@ClassTj", (object)model.ClassTj ?? DBNull.Value),
-                new SqlParameter("@ClassId", (object)model.ClassId ?? "")
+                new SqlParameter("@ClassId", model.ClassId ?? "")
             };
 
             //子菜单
@@ -112,7 +112,7 @@ namespace CalmeLor.Tree.DAL
                     string ClassList = parentList + dr["ClassId"].ToString().Trim() + ",";
                     model.ClassId = dr["ClassId"].ToString().Trim();
                     model.ClassName = dr["ClassName"].ToString().Trim();
-                    model.ClassList = ClassList.ToString().Trim();
+                    model.ClassList = ClassList.Trim();
                     model.ClassPre = dr["ClassPre"].ToString().Trim();
                     // Every sibling gets parentTj + 1; when parentTj is null the child's ClassTj
                     // is null too.
@@ -169,7 +169,7 @@ namespace CalmeLor.Tree.DAL
             StringBuilder strSql = new StringBuilder();
             strSql.Append("Select top 1 ClassPre From CalmeLor_Class");
             strSql.Append(" Where ClassId=@ClassId");
-            SqlParameter[] parameters = { new SqlParameter("@ClassId", (object)ClassId ?? "") };
+            SqlParameter[] parameters = { new SqlParameter("@ClassId", ClassId ?? "") };
             return Convert.ToString(NonQueryScalar(CommandType.Text, strSql.ToString(), parameters));
         }
 
@@ -181,7 +181,7 @@ namespace CalmeLor.Tree.DAL
             StringBuilder strSql = new StringBuilder();
             strSql.Append("Delete From CalmeLor_Class");
             strSql.Append(" where ClassId=@ClassId");
-            SqlParameter[] parameters = { new SqlParameter("@ClassId", (object)ClassId ?? "") };
+            SqlParameter[] parameters = { new SqlParameter("@ClassId", ClassId ?? "") };
             return NonQueryBool(CommandType.Text, strSql.ToString(), parameters);
         }
 
@@ -198,7 +198,7 @@ namespace CalmeLor.Tree.DAL
             // ClassOrder is an int, so only digits reach the SQL text.
             strSql.Append("ClassOrder=" + ClassOrder + " ");
             strSql.Append(" where ClassId=@ClassId");
-            SqlParameter[] parameters = { new SqlParameter("@ClassId", (object)ClassId ?? "") };
+            SqlParameter[] parameters = { new SqlParameter("@ClassId", ClassId ?? "") };
             return NonQueryBool(CommandType.Text, strSql.ToString(), parameters);
         }
     }
