@@ -132,11 +132,15 @@ public class ShopAccountTests(Site site)
         long street = (long)Rows("select max(id) from street")[0][0], kind = (long)Rows("select max(id) from shop_type")[0][0];
         var client = new Client(site);
         string page = client.Get("shop/add_shop.aspx");
-        client.Post("shop/add_shop.aspx", page, new()
+        var shopForm = new Dictionary<string, string>
         {
             ["txtUsername"] = owner, ["txtPassword"] = "s1", ["txtPassword2"] = "s1", ["Text1"] = "一号店", ["Text7"] = "3", ["btnLogin"] = "注册",
-            ["street_DropDownList"] = street.ToString(), ["shop_type_DropDownList"] = kind.ToString(),
-        });
+            ["street_DropDownList"] = "", ["shop_type_DropDownList"] = kind.ToString(),
+        };
+        Assert.Contains("请选择所在街道", client.Post("shop/add_shop.aspx", page, shopForm));
+        Assert.Empty(Rows($"select * from shop where user_name='{owner}'"));
+        shopForm["street_DropDownList"] = street.ToString();
+        client.Post("shop/add_shop.aspx", page, shopForm);
         Assert.Equal(new object[] { street, 3L, kind }, Rows($"select street_id,street_no,shop_mark from shop where user_name='{owner}'").Single());
         long shopId = (long)Rows($"select shop_id from shop where user_name='{owner}'").Single()[0];
         page = client.Post("shop/login_shop.aspx", client.Get("shop/login_shop.aspx"), new() { ["txtUsername"] = owner, ["txtPassword"] = "s1", ["btnLogin"] = "登录" });

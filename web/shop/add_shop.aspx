@@ -14,6 +14,7 @@
 <tr><td>经营范围</td><td><asp:DropDownList ID="shop_type_DropDownList" runat="server" />
 <asp:RequiredFieldValidator ID="RequiredFieldValidator2" runat="server" ControlToValidate="shop_type_DropDownList" ErrorMessage="请选择经营范围" /></td></tr>
 <tr><td>所在街道</td><td><asp:DropDownList ID="street_DropDownList" runat="server" /> 门牌号 <input id="Text7" type="text" runat="server" />
+<asp:RequiredFieldValidator ID="RequiredFieldValidator5" runat="server" ControlToValidate="street_DropDownList" ErrorMessage="请选择所在街道" />
 <asp:RequiredFieldValidator ID="RequiredFieldValidator3" runat="server" ControlToValidate="Text7" ErrorMessage="请输入门牌号" />
 <asp:CompareValidator ID="CompareValidator2" runat="server" ControlToValidate="Text7" Operator="DataTypeCheck" Type="Integer" ErrorMessage="门牌号应为数字" /></td></tr>
 <tr><td>店铺名称</td><td><input id="Text1" type="text" runat="server" />
